@@ -27,6 +27,7 @@ public class CharMove : MonoBehaviour
     {
         // 270 is the heading that W uses.
         transform.eulerAngles = new Vector3(0, 270, 0);
+        nowFacing = Direction.Right;
     }
 
     // FixedUpdate is called once per physics step
