@@ -68,8 +68,9 @@ public static class Program
         }
         GameObject a = Find(words[1]), b = Find(words[2]);
         if (a == null || b == null) return;
-        a.SendMessage(message, message == "OnCollisionEnter" ? new Collision { gameObject = b } : b.GetComponent<Collider>());
-        b.SendMessage(message, message == "OnCollisionEnter" ? new Collision { gameObject = a } : a.GetComponent<Collider>());
+        object Contact(GameObject other) => message == "OnCollisionEnter" ? new Collision { gameObject = other } : other.GetComponent<Collider>();
+        a.SendMessage(message, Contact(b));
+        b.SendMessage(message, Contact(a));
     }
 
     static GameObject Find(string tag)
