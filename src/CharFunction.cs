@@ -47,14 +47,15 @@ public class CharFunction : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes the tracked player and keeps the new instance so the next death removes it. noHP is
-    /// cleared so Update does not repeat this.
+    /// Removes the tracked player and keeps the new instance so the next death removes it. Health is
+    /// restored for the new player, and noHP is cleared so Update does not repeat this.
     /// </summary>
     void CharDeath()
     {
        //Kill player and respawn
         Destroy(toDestroy);
         toDestroy = Instantiate(prefabPlayer);
+        maxHP = 120;
         noHP = false;
     }
 

@@ -117,6 +117,9 @@ public class JobTests
         Program.Run("");
         Assert.Equal("(4.96, 5, 5)", Find("MainCamera").transform.position.ToString());
         Assert.Equal("(9.96, 0, 0.04)", Find("Enemy").transform.position.ToString());
+        var second = Find("Player");
+        Life.doDamage(20);
+        Assert.True(second != null);
     }
 
     [Fact]
